@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using GeneXus.Application;
+using GeneXus.Http;
+using GeneXus.Security.Backend;
+using Xunit;
+
+public class PageTests
+{
+	static string Render( params string[] fields )
+	{
+		GxContext context = new( fields.Select( f => f.Split( '=', 2 ) ).ToDictionary( f => f[0], f => f[1] ) );
+		gam_wwusers page = new( context );
+		page.setparameters( new Object[] { } );
+		page.getresponse( "" );
+		return context.response.ToString( );
+	}
+
+	static string Names( string html ) => String.Join( " ", Regex.Matches( html, "id=\"vNAME_\\d+\" class=\"\">([^<]*)" ).Select( m => m.Groups[1].Value ) );
+
+	static bool Disabled( string html, string button ) => Regex.IsMatch( html, "id=\"GAM_PAGINGWW_BTN" + button + "\"[^>]*disabled" );
+
+	[Fact]
+	public void ListsTheFirstPageOfTheSample( )
+	{
+		string html = Render( );
+		Assert.Equal( "admin alice anonymous bob carol dave erin frank grace heidi", Names( html ) );
+		Assert.Contains( "id=\"vSTATUS_0004\" class=\"badge-danger\">Blocked", html );
+		Assert.Contains( "vBTNROLES_0007", html );
+		Assert.DoesNotContain( "vBTNROLES_0008", html );
+		Assert.DoesNotContain( "vEMAIL_", html );
+		Assert.True( Disabled( html, "FIRST" ) && Disabled( html, "PREVIOUS" ) && ! Disabled( html, "NEXT" ) );
+	}
+
+	[Fact]
+	public void ListsTheRepositoryNamedByTheEnvironment( )
+	{
+		string file = Path.GetTempFileName( );
+		File.WriteAllText( file, "a\temail\nb\tzoe\tZoe\tZed\tzoe@example.com\tF\tlocal\tT\tF\tF\tT\tF\t\t\t\n" );
+		Environment.SetEnvironmentVariable( "SECURITY_REPOSITORY", file );
+		string html = Render( );
+		Environment.SetEnvironmentVariable( "SECURITY_REPOSITORY", null );
+		Assert.Contains( "id=\"vEMAIL_0001\" class=\"\">zoe@example.com", html );
+		Assert.DoesNotContain( "vNAME_", html );
+		Assert.DoesNotContain( "vEMAIL_0002", html );
+	}
+
+	[Fact]
+	public void MessagesComponentDrawsTheList( )
+	{
+		GxContext context = new( new( ) );
+		context.GX_msglist.Add( "Saved <ok>" );
+		GXWebComponent component = GXHttpHandler.getWebComponent( typeof( gam_wwusers ), "GeneXus.Security.Backend", "gam_messages", new Object[] { context } );
+		component.componentprepare( new Object[] { "W0110", "" } );
+		component.componentdraw( );
+		Assert.Equal( "<div id=\"W0110\"><span class=\"gx-message\">Saved &lt;ok&gt;</span></div>", context.response.ToString( ) );
+	}
+}
