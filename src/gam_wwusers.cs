@@ -2,6 +2,7 @@ using GeneXus.Application;
 using GeneXus.Utils;
 using GeneXus.Http;
 using System;
+using System.Globalization;
 using System.Net;
 using GeneXus.WebControls;
 using GeneXus.Programs.genexussecurity;
@@ -50,8 +51,24 @@ namespace GeneXus.Security.Backend
 				/* Start Routine */
 				AV22Repository = new SdtGAMRepository(context).get();
 				S112( ) ;
+				AV18FilUserGender = cgiGet( "vFILUSERGENDER");
+				AV13FilAutType = cgiGet( "vFILAUTTYPE");
+				long.TryParse( cgiGet( "vFILROL"), out AV14FilRol);
+				AV43ShowUsers = cgiGet( "vSHOWUSERS");
+				AV25Search = cgiGet( "vSEARCH");
+				AV26SearchFilter = cgiGet( "vSEARCHFILTER");
+				AV45UserAuthenticatedDateFrom = cgiGetDate( "vUSERAUTHENTICATEDDATEFROM");
+				AV46UserAuthenticatedDateTo = cgiGetDate( "vUSERAUTHENTICATEDDATETO");
+				AV48UserRegisterDateFrom = cgiGetDate( "vUSERREGISTERDATEFROM");
+				AV49UserRegisterDateTo = cgiGetDate( "vUSERREGISTERDATETO");
 				nDonePA = 1;
 			}
+		}
+
+		protected DateTime cgiGetDate( string sName )
+		{
+			DateTime.TryParseExact( cgiGet( sName), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dDate);
+			return dDate ;
 		}
 
 		protected void WS072( )

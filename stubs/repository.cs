@@ -1,11 +1,15 @@
 // Stand-in of the user repository API. It reads the repository from a tab-separated file: the
 // path in SECURITY_REPOSITORY, else repository.tsv beside the assembly. Lines that start with #
 // are skipped; the first data line holds the anonymous user's GUID and the user identification,
-// each further line a user (columns as in stubs/repository.tsv).
+// each further line a user (columns as in stubs/repository.tsv). The file holds no custom
+// attributes and no role hierarchy, so the filter's Loadcustomattributes and Searchrolesinherited
+// are taken and change nothing.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using GeneXus.Application;
 using GeneXus.Utils;
 namespace GeneXus.Programs.genexussecurity
@@ -28,11 +32,23 @@ namespace GeneXus.Programs.genexussecurity
 
 		public GxCollection<SdtGAMUser> getusersorderby( ref SdtGAMUserFilter filter, int orderBy, out GxCollection<string> errors )
 		{
+			SdtGAMUserFilter f = filter;
+			List<string[]> all = lines( );
 			errors = new( );
 			GxCollection<SdtGAMUser> users = new( );
-			users.AddRange( lines( ).Skip( 1 ).Select( l => new SdtGAMUser { row = l } ).OrderBy( u => u.gxTpr_Name, StringComparer.OrdinalIgnoreCase ).Take( filter.gxTpr_Limit ) );
+			users.AddRange( all.Skip( 1 ).Select( l => new SdtGAMUser { row = l } ).Where( u => ( f.gxTpr_Gender == "" || u.row[5] == f.gxTpr_Gender )
+				&& ( f.gxTpr_Authenticationtypename == "" || u.gxTpr_Authenticationtypename == f.gxTpr_Authenticationtypename )
+				&& flag( f.gxTpr_Isactive, u.row[7] ) && flag( f.gxTpr_Isblocked, u.row[8] ) && flag( f.gxTpr_Isdeleted, u.row[9] ) && flag( f.gxTpr_Isenabledinrepository, u.row[10] )
+				&& within( u.row[14], f.gxTpr_Authenticateddatefrom, f.gxTpr_Authenticateddateto ) && within( u.row[13], f.gxTpr_Registereddatefrom, f.gxTpr_Registereddateto )
+				&& ( f.gxTpr_Searchable == "" || u.row[1..5].Any( v => Regex.IsMatch( v, "^" + Regex.Escape( f.gxTpr_Searchable ).Replace( "%", ".*" ), RegexOptions.IgnoreCase ) ) )
+				&& ( f.gxTpr_Withoutroles ? u.row[12] == "" : f.gxTpr_Roleid == 0 || u.row[12].Split( ',' ).Contains( f.gxTpr_Roleid.ToString( ) ) )
+				&& ( f.gxTpr_Returnanonymoususer || u.gxTpr_Guid != all[0][0] ) ).OrderBy( u => u.gxTpr_Name, StringComparer.OrdinalIgnoreCase ).Take( filter.gxTpr_Limit ) );
 			return users;
 		}
+
+		static bool flag( string filter, string value ) => filter == "A" || filter == value;
+
+		static bool within( string date, DateTime from, DateTime to ) => from == DateTime.MinValue && to == DateTime.MinValue || DateTime.TryParse( date, CultureInfo.InvariantCulture, out DateTime d ) && d >= from.Date && ( to == DateTime.MinValue || d <= to.Date );
 	}
 
 	public class SdtGAMUser

@@ -26,12 +26,27 @@ public class PageTests
 	public void ListsTheFirstPageOfTheSample( )
 	{
 		string html = Render( );
-		Assert.Equal( "admin alice anonymous bob carol dave erin frank grace heidi", Names( html ) );
-		Assert.Contains( "id=\"vSTATUS_0004\" class=\"badge-danger\">Blocked", html );
-		Assert.Contains( "vBTNROLES_0007", html );
-		Assert.DoesNotContain( "vBTNROLES_0008", html );
+		Assert.Equal( "admin alice bob carol dave frank grace heidi ivan judy", Names( html ) );
+		Assert.Contains( "id=\"vSTATUS_0003\" class=\"badge-danger\">Blocked", html );
+		Assert.Contains( "vBTNROLES_0005", html );
+		Assert.DoesNotContain( "vBTNROLES_0006", html );
 		Assert.DoesNotContain( "vEMAIL_", html );
 		Assert.True( Disabled( html, "FIRST" ) && Disabled( html, "PREVIOUS" ) && ! Disabled( html, "NEXT" ) );
+	}
+
+	[Theory]
+	[InlineData( "vSHOWUSERS=Active", "admin alice frank grace heidi ivan judy oscar peggy trent" )]
+	[InlineData( "vSHOWUSERS=Deleted", "erin" )]
+	[InlineData( "vSHOWUSERS=(All)", "admin alice bob carol dave erin frank grace heidi ivan" )]
+	[InlineData( "vSEARCH=RAC vSEARCHFILTER=alice", "grace" )]
+	[InlineData( "vSEARCH= vSEARCHFILTER=ali", "alice" )]
+	[InlineData( "vFILROL=-1", "carol frank judy" )]
+	[InlineData( "vFILROL=3", "dave oscar" )]
+	[InlineData( "vFILUSERGENDER=M vFILAUTTYPE=external", "frank" )]
+	[InlineData( "vUSERAUTHENTICATEDDATEFROM=2026-12-01", "admin frank peggy trent" )]
+	public void FiltersChooseTheUsers( string fields, string names )
+	{
+		Assert.Equal( names, Names( Render( fields.Split( ' ' ) ) ) );
 	}
 
 	[Fact]
