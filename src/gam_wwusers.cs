@@ -31,7 +31,6 @@ namespace GeneXus.Security.Backend
 			AV26SearchFilter = "";
 			AV51PaginationToken = "";
 			WebComp_Wcmessages_Component = "";
-			AV10CurrentPage = 1;
 		}
 
 		protected void initialize_properties( )
@@ -61,6 +60,11 @@ namespace GeneXus.Security.Backend
 				AV46UserAuthenticatedDateTo = cgiGetDate( "vUSERAUTHENTICATEDDATETO");
 				AV48UserRegisterDateFrom = cgiGetDate( "vUSERREGISTERDATEFROM");
 				AV49UserRegisterDateTo = cgiGetDate( "vUSERREGISTERDATETO");
+				if ( ! short.TryParse( cgiGet( "vCURRENTPAGE"), out AV10CurrentPage) )
+				{
+					AV10CurrentPage = 1;
+				}
+				AV51PaginationToken = cgiGet( "vPAGINATIONTOKEN");
 				nDonePA = 1;
 			}
 		}
@@ -78,10 +82,41 @@ namespace GeneXus.Security.Backend
 			context.WriteHtmlText( "</head><body><form method=\"post\"><div id=\"gxHTMLWrpW0110\">") ;
 			WebComp_Wcmessages.componentdraw();
 			context.WriteHtmlText( "</div><table id=\"GridwwContainerTbl\">") ;
+			sEvt = cgiGet( "_EventName");
+			if ( StringUtil.StrCmp(sEvt, "e18071_client") == 0 )
+			{
+				E18071( ) ;
+			}
+			else if ( StringUtil.StrCmp(sEvt, "e19071_client") == 0 )
+			{
+				E19071( ) ;
+			}
+			else if ( StringUtil.StrCmp(sEvt, "e20071_client") == 0 )
+			{
+				E20071( ) ;
+			}
 			GRIDWW_nCurrentRecord = 0;
 			E17072( ) ;
 			context.WriteHtmlText( "</table><div>") ;
 			wb_table1_41_072( true) ;
+		}
+
+		protected void E18071( )
+		{
+			/* 'First' Routine */
+			AV10CurrentPage = 1;
+		}
+
+		protected void E19071( )
+		{
+			/* 'Previous' Routine */
+			AV10CurrentPage = (short)(AV10CurrentPage-1);
+		}
+
+		protected void E20071( )
+		{
+			/* 'Next' Routine */
+			AV10CurrentPage = (short)(AV10CurrentPage+1);
 		}
 
 		protected void wb_table1_41_072e( bool wbgen )
@@ -144,7 +179,7 @@ namespace GeneXus.Security.Backend
 		private int AV56GXV3, subGridww_Recordcount, idxLst, edtavBtnroles_Visible, edtavBtnpermissions_Visible, edtavBtnupd_Visible, edtavName_Visible, edtavEmail_Visible, bttGam_pagingww_btnfirst_Enabled, bttGam_pagingww_btnprevious_Enabled, bttGam_pagingww_btnnext_Enabled;
 		private long AV14FilRol, GRIDWW_nCurrentRecord, GRIDWW_nFirstRecordOnPage;
 		private DateTime AV45UserAuthenticatedDateFrom, AV46UserAuthenticatedDateTo, AV48UserRegisterDateFrom, AV49UserRegisterDateTo;
-		private string sDynURL, AV18FilUserGender, AV13FilAutType, AV43ShowUsers, AV25Search, AV26SearchFilter, AV51PaginationToken, AV32BtnRoles, AV31BtnPermissions, AV8BtnUpd, AV6AuthenticationTypeName, AV47UserGUID, AV21Name, AV19FirstName, AV20LastName, AV11Email, AV44Status, edtavStatus_Class;
+		private string sEvt, sDynURL, AV18FilUserGender, AV13FilAutType, AV43ShowUsers, AV25Search, AV26SearchFilter, AV51PaginationToken, AV32BtnRoles, AV31BtnPermissions, AV8BtnUpd, AV6AuthenticationTypeName, AV47UserGUID, AV21Name, AV19FirstName, AV20LastName, AV11Email, AV44Status, edtavStatus_Class;
 		private string edtavName_Internalname, edtavEmail_Internalname, edtavFirstname_Internalname, edtavLastname_Internalname, edtavAuthenticationtypename_Internalname, edtavStatus_Internalname, edtavBtnroles_Internalname, edtavBtnpermissions_Internalname, edtavBtnupd_Internalname, edtavUserguid_Internalname;
 		private string WebComp_Wcmessages_Component, tblGam_pagingww_tblpagingbuttons_Internalname, bttGam_pagingww_btnfirst_Internalname, bttGam_pagingww_btnprevious_Internalname, bttGam_pagingww_btnnext_Internalname;
 		private string sStyleString, TempTags, ClassString, StyleString, bttGam_pagingww_btnfirst_Jsonclick, bttGam_pagingww_btnprevious_Jsonclick, bttGam_pagingww_btnnext_Jsonclick, sGXsfl_25_idx, sGXsfl_25_fel_idx;

@@ -50,6 +50,21 @@ public class PageTests
 	}
 
 	[Fact]
+	public void PagingButtonsMoveThroughThePages( )
+	{
+		string next = Render( "vCURRENTPAGE=1", "_EventName=e20071_client" );
+		Assert.Equal( "mallory oscar peggy trent", Names( next ) );
+		Assert.Contains( "id=\"vCURRENTPAGE\" value=\"2\"", next );
+		Assert.Contains( "id=\"vPAGINATIONTOKEN\" value=\"00000000-0000-0000-0000-000000000015\"", next );
+		Assert.True( ! Disabled( next, "FIRST" ) && ! Disabled( next, "PREVIOUS" ) && Disabled( next, "NEXT" ) );
+		string previous = Render( "vCURRENTPAGE=2", "_EventName=e19071_client" );
+		Assert.StartsWith( "admin", Names( previous ) );
+		Assert.True( Disabled( previous, "FIRST" ) && Disabled( previous, "PREVIOUS" ) );
+		Assert.Equal( "mallory oscar peggy trent", Names( Render( "vCURRENTPAGE=2", "_EventName=e20071_client" ) ) );
+		Assert.StartsWith( "admin", Names( Render( "vCURRENTPAGE=2", "_EventName=e18071_client" ) ) );
+	}
+
+	[Fact]
 	public void ListsTheRepositoryNamedByTheEnvironment( )
 	{
 		string file = Path.GetTempFileName( );
