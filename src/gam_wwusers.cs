@@ -24,12 +24,6 @@ namespace GeneXus.Security.Backend
 
 		protected void initialize( )
 		{
-			AV18FilUserGender = "";
-			AV13FilAutType = "";
-			AV43ShowUsers = "";
-			AV25Search = "";
-			AV26SearchFilter = "";
-			AV51PaginationToken = "";
 			WebComp_Wcmessages_Component = "";
 		}
 
