@@ -35,12 +35,13 @@ namespace GeneXus.Programs.genexussecurity
 		{
 			SdtGAMUserFilter f = filter;
 			List<string[]> all = lines( );
+			string like = "^" + Regex.Escape( f.gxTpr_Searchable ).Replace( "%", ".*" );
 			errors = new( );
 			List<SdtGAMUser> found = all.Skip( 1 ).Select( l => new SdtGAMUser { row = l } ).Where( u => ( f.gxTpr_Gender == "" || u.row[5] == f.gxTpr_Gender )
 				&& ( f.gxTpr_Authenticationtypename == "" || u.gxTpr_Authenticationtypename == f.gxTpr_Authenticationtypename )
 				&& flag( f.gxTpr_Isactive, u.row[7] ) && flag( f.gxTpr_Isblocked, u.row[8] ) && flag( f.gxTpr_Isdeleted, u.row[9] ) && flag( f.gxTpr_Isenabledinrepository, u.row[10] )
 				&& within( u.row[14], f.gxTpr_Authenticateddatefrom, f.gxTpr_Authenticateddateto ) && within( u.row[13], f.gxTpr_Registereddatefrom, f.gxTpr_Registereddateto )
-				&& ( f.gxTpr_Searchable == "" || u.row[1..5].Any( v => Regex.IsMatch( v, "^" + Regex.Escape( f.gxTpr_Searchable ).Replace( "%", ".*" ), RegexOptions.IgnoreCase ) ) )
+				&& ( f.gxTpr_Searchable == "" || u.row[1..5].Any( v => Regex.IsMatch( v, like, RegexOptions.IgnoreCase ) ) )
 				&& ( f.gxTpr_Withoutroles ? u.row[12] == "" : f.gxTpr_Roleid == 0 || u.row[12].Split( ',' ).Contains( f.gxTpr_Roleid.ToString( ) ) )
 				&& ( f.gxTpr_Returnanonymoususer || u.gxTpr_Guid != all[0][0] ) ).OrderBy( u => u.gxTpr_Name, StringComparer.OrdinalIgnoreCase ).ToList( );
 			filter.gxTpr_Currentpage = Math.Clamp( filter.gxTpr_Currentpage, 1, Math.Max( 1, ( found.Count + filter.gxTpr_Limit - 1 ) / filter.gxTpr_Limit ) );
