@@ -25,8 +25,8 @@ namespace GeneXus.Security.Backend
 			BackMsgLst = context.GX_msglist;
 			context.GX_msglist = LclMsgLst;
 			sDynURL = sGXDynURL;
-			nGotPars = (short)(1);
-			nGXWrapped = (short)(1);
+			nGotPars = 1;
+			nGXWrapped = 1;
 			// Wrapped mode is switched on only around the render steps and switched off again
 			// before returning.
 			context.SetWrapped(true);
@@ -134,7 +134,7 @@ namespace GeneXus.Security.Backend
 				AV35GAMUserFilter.gxTpr_Roleid = AV14FilRol;
 			}
 			AV35GAMUserFilter.gxTpr_Limit = 10;
-			AV35GAMUserFilter.gxTpr_Currentpage = (long)(AV10CurrentPage);
+			AV35GAMUserFilter.gxTpr_Currentpage = AV10CurrentPage;
 			AV35GAMUserFilter.gxTpr_Paginationtoken = AV51PaginationToken;
 			// The filter is passed by reference because the repository writes back into it. The
 			// pagination token and current page are read from it right after this call, so they
@@ -148,7 +148,7 @@ namespace GeneXus.Security.Backend
 			// The page number comes back from the repository rather than from the local counter,
 			// so the First and Previous buttons below follow the page actually returned.
 			AV10CurrentPage = (short)(AV35GAMUserFilter.gxTpr_Currentpage);
-			AssignAttri("", false, "AV10CurrentPage", StringUtil.LTrimStr( (decimal)(AV10CurrentPage), 4, 0));
+			AssignAttri("", false, "AV10CurrentPage", StringUtil.LTrimStr( AV10CurrentPage, 4, 0));
 			AV56GXV3 = 1;
 			// The collection is indexed from 1, up to and including Count.
 			while ( AV56GXV3 <= AV50GAMUsers.Count )
@@ -239,40 +239,40 @@ namespace GeneXus.Security.Backend
 				// EOF is 1 while the record index is still inside the page window. The value is
 				// also written to a hidden field so the client gets the same result.
 				GRIDWW_nEOF = (short)(((GRIDWW_nCurrentRecord<GRIDWW_nFirstRecordOnPage+subGridww_fnc_Recordsperpage( )) ? 1 : 0));
-				GxWebStd.gx_hidden_field( context, "GRIDWW_nEOF", StringUtil.LTrim( StringUtil.NToC( (decimal)(GRIDWW_nEOF), 1, 0, ".", "")));
-				GRIDWW_nCurrentRecord = (long)(GRIDWW_nCurrentRecord+1);
+				GxWebStd.gx_hidden_field( context, "GRIDWW_nEOF", StringUtil.LTrim( StringUtil.NToC( GRIDWW_nEOF, 1, 0, ".", "")));
+				GRIDWW_nCurrentRecord = GRIDWW_nCurrentRecord+1;
 				subGridww_Recordcount = (int)(GRIDWW_nCurrentRecord);
 				if ( isFullAjaxMode( ) && ! bGXsfl_25_Refreshing )
 				{
 					DoAjaxLoad(25, GridwwRow);
 				}
-				AV56GXV3 = (int)(AV56GXV3+1);
+				AV56GXV3 = AV56GXV3+1;
 			}
 			// The threshold matches the limit of 10 set on the filter. When the last page holds
 			// exactly 10 users, Next stays enabled even though no further page exists.
 			if ( AV9CountUsers < 10 )
 			{
 				bttGam_pagingww_btnnext_Enabled = 0;
-				AssignProp("", false, bttGam_pagingww_btnnext_Internalname, "Enabled", StringUtil.LTrimStr( (decimal)(bttGam_pagingww_btnnext_Enabled), 5, 0), true);
+				AssignProp("", false, bttGam_pagingww_btnnext_Internalname, "Enabled", StringUtil.LTrimStr( bttGam_pagingww_btnnext_Enabled, 5, 0), true);
 			}
 			else
 			{
 				bttGam_pagingww_btnnext_Enabled = 1;
-				AssignProp("", false, bttGam_pagingww_btnnext_Internalname, "Enabled", StringUtil.LTrimStr( (decimal)(bttGam_pagingww_btnnext_Enabled), 5, 0), true);
+				AssignProp("", false, bttGam_pagingww_btnnext_Internalname, "Enabled", StringUtil.LTrimStr( bttGam_pagingww_btnnext_Enabled, 5, 0), true);
 			}
 			if ( AV10CurrentPage > 1 )
 			{
 				bttGam_pagingww_btnfirst_Enabled = 1;
-				AssignProp("", false, bttGam_pagingww_btnfirst_Internalname, "Enabled", StringUtil.LTrimStr( (decimal)(bttGam_pagingww_btnfirst_Enabled), 5, 0), true);
+				AssignProp("", false, bttGam_pagingww_btnfirst_Internalname, "Enabled", StringUtil.LTrimStr( bttGam_pagingww_btnfirst_Enabled, 5, 0), true);
 				bttGam_pagingww_btnprevious_Enabled = 1;
-				AssignProp("", false, bttGam_pagingww_btnprevious_Internalname, "Enabled", StringUtil.LTrimStr( (decimal)(bttGam_pagingww_btnprevious_Enabled), 5, 0), true);
+				AssignProp("", false, bttGam_pagingww_btnprevious_Internalname, "Enabled", StringUtil.LTrimStr( bttGam_pagingww_btnprevious_Enabled, 5, 0), true);
 			}
 			else
 			{
 				bttGam_pagingww_btnfirst_Enabled = 0;
-				AssignProp("", false, bttGam_pagingww_btnfirst_Internalname, "Enabled", StringUtil.LTrimStr( (decimal)(bttGam_pagingww_btnfirst_Enabled), 5, 0), true);
+				AssignProp("", false, bttGam_pagingww_btnfirst_Internalname, "Enabled", StringUtil.LTrimStr( bttGam_pagingww_btnfirst_Enabled, 5, 0), true);
 				bttGam_pagingww_btnprevious_Enabled = 0;
-				AssignProp("", false, bttGam_pagingww_btnprevious_Internalname, "Enabled", StringUtil.LTrimStr( (decimal)(bttGam_pagingww_btnprevious_Enabled), 5, 0), true);
+				AssignProp("", false, bttGam_pagingww_btnprevious_Internalname, "Enabled", StringUtil.LTrimStr( bttGam_pagingww_btnprevious_Enabled, 5, 0), true);
 			}
 			// The updated filter, including its new token and page, is sent back to the client so
 			// the next paging request starts from it.
@@ -324,21 +324,21 @@ namespace GeneXus.Security.Backend
 				StyleString = "";
 				// Each paging button raises a grid event for grid 25, the same number used in the
 				// control names, so the grid reloads with the new page.
-				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnfirst_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( (decimal)(25), 2, 0)+",null);", "", bttGam_pagingww_btnfirst_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnfirst_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e18071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
+				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnfirst_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( 25, 2, 0)+",null);", "", bttGam_pagingww_btnfirst_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnfirst_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e18071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
 				context.WriteHtmlText( "</td>") ;
 				context.WriteHtmlText( "<td>") ;
 				/* Button */
 				TempTags = "  "+"onfocus="+"\""+"gx.evt.onfocus(this, 46,'"+""+"',false,'"+""+"',0)\"";
 				ClassString = "PagingButtonsPrevious";
 				StyleString = "";
-				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnprevious_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( (decimal)(25), 2, 0)+",null);", "", bttGam_pagingww_btnprevious_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnprevious_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e19071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
+				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnprevious_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( 25, 2, 0)+",null);", "", bttGam_pagingww_btnprevious_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnprevious_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e19071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
 				context.WriteHtmlText( "</td>") ;
 				context.WriteHtmlText( "<td>") ;
 				/* Button */
 				TempTags = "  "+"onfocus="+"\""+"gx.evt.onfocus(this, 48,'"+""+"',false,'"+""+"',0)\"";
 				ClassString = "PagingButtonsNext";
 				StyleString = "";
-				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnnext_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( (decimal)(25), 2, 0)+",null);", "", bttGam_pagingww_btnnext_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnnext_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e20071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
+				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnnext_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( 25, 2, 0)+",null);", "", bttGam_pagingww_btnnext_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnnext_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e20071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
 				context.WriteHtmlText( "</td>") ;
 				context.WriteHtmlText( "</tr>") ;
 				context.WriteHtmlText( "</table>") ;
@@ -369,7 +369,7 @@ namespace GeneXus.Security.Backend
 			while ( idxLst <= Form.Jscriptsrc.Count )
 			{
 				context.AddJavascriptSource(StringUtil.RTrim( ((string)Form.Jscriptsrc.Item(idxLst))), "?202321513401450", true, true);
-				idxLst = (int)(idxLst+1);
+				idxLst = idxLst+1;
 			}
 			if ( ! outputEnabled )
 			{
