@@ -303,7 +303,7 @@ namespace GeneXus.Security.Backend
 			// redraws it.
 			if ( isFullAjaxMode( ) || ( isAjaxCallMode( ) && bDynCreated_Wcmessages ) )
 			{
-				context.httpAjaxContext.ajax_rspStartCmp("gxHTMLWrpW0110"+"");
+				context.httpAjaxContext.ajax_rspStartCmp("gxHTMLWrpW0110");
 				WebComp_Wcmessages.componentdraw();
 				context.httpAjaxContext.ajax_rspEndCmp();
 			}
@@ -319,26 +319,26 @@ namespace GeneXus.Security.Backend
 				context.WriteHtmlText( "<tr>") ;
 				context.WriteHtmlText( "<td>") ;
 				/* Button */
-				TempTags = "  "+"onfocus="+"\""+"gx.evt.onfocus(this, 44,'"+""+"',false,'"+""+"',0)\"";
+				TempTags = "  onfocus=\"gx.evt.onfocus(this, 44,'',false,'',0)\"";
 				ClassString = "PagingButtonsFirst";
 				StyleString = "";
 				// Each paging button raises a grid event for grid 25, the same number used in the
 				// control names, so the grid reloads with the new page.
-				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnfirst_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( 25, 2, 0)+",null);", "", bttGam_pagingww_btnfirst_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnfirst_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e18071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
+				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnfirst_Internalname, "gx.evt.setGridEvt(25,null);", "", bttGam_pagingww_btnfirst_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnfirst_Enabled, "standard", "'',false,'e18071_client'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
 				context.WriteHtmlText( "</td>") ;
 				context.WriteHtmlText( "<td>") ;
 				/* Button */
-				TempTags = "  "+"onfocus="+"\""+"gx.evt.onfocus(this, 46,'"+""+"',false,'"+""+"',0)\"";
+				TempTags = "  onfocus=\"gx.evt.onfocus(this, 46,'',false,'',0)\"";
 				ClassString = "PagingButtonsPrevious";
 				StyleString = "";
-				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnprevious_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( 25, 2, 0)+",null);", "", bttGam_pagingww_btnprevious_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnprevious_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e19071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
+				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnprevious_Internalname, "gx.evt.setGridEvt(25,null);", "", bttGam_pagingww_btnprevious_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnprevious_Enabled, "standard", "'',false,'e19071_client'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
 				context.WriteHtmlText( "</td>") ;
 				context.WriteHtmlText( "<td>") ;
 				/* Button */
-				TempTags = "  "+"onfocus="+"\""+"gx.evt.onfocus(this, 48,'"+""+"',false,'"+""+"',0)\"";
+				TempTags = "  onfocus=\"gx.evt.onfocus(this, 48,'',false,'',0)\"";
 				ClassString = "PagingButtonsNext";
 				StyleString = "";
-				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnnext_Internalname, "gx.evt.setGridEvt("+StringUtil.Str( 25, 2, 0)+",null);", "", bttGam_pagingww_btnnext_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnnext_Enabled, "standard", "'"+""+"'"+",false,"+"'"+"e20071_client"+"'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
+				GxWebStd.gx_button_ctrl( context, bttGam_pagingww_btnnext_Internalname, "gx.evt.setGridEvt(25,null);", "", bttGam_pagingww_btnnext_Jsonclick, 7, "", "", StyleString, ClassString, 1, bttGam_pagingww_btnnext_Enabled, "standard", "'',false,'e20071_client'", TempTags, "", 2, "HLP_GAM_WWUsers.htm");
 				context.WriteHtmlText( "</td>") ;
 				context.WriteHtmlText( "</tr>") ;
 				context.WriteHtmlText( "</table>") ;

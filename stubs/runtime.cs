@@ -55,7 +55,7 @@ namespace GeneXus.Utils
 		public static string Lower( string s ) => s.ToLower( );
 		public static int Len( string s ) => s.Length;
 		public static int StrCmp( string a, string b ) => String.CompareOrdinal( a, b );
-		public static string Str( decimal value, int length, int decimals ) => Math.Round( value, decimals ).ToString( "F" + decimals, CultureInfo.InvariantCulture ).PadLeft( length );
+		static string Str( decimal value, int length, int decimals ) => Math.Round( value, decimals ).ToString( "F" + decimals, CultureInfo.InvariantCulture ).PadLeft( length );
 		public static string LTrimStr( decimal value, int length, int decimals ) => Str( value, length, decimals ).TrimStart( );
 		public static string NToC( decimal value, int length, int decimals, string decimalPoint, string thousandsSeparator ) => Str( value, length, decimals ).Replace( ".", decimalPoint );
 	}
