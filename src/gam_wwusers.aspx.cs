@@ -133,7 +133,7 @@ namespace GeneXus.Security.Backend
 			{
 				AV35GAMUserFilter.gxTpr_Roleid = AV14FilRol;
 			}
-			AV35GAMUserFilter.gxTpr_Limit = 10;
+			AV35GAMUserFilter.gxTpr_Limit = subGridww_fnc_Recordsperpage( );
 			AV35GAMUserFilter.gxTpr_Currentpage = AV10CurrentPage;
 			AV35GAMUserFilter.gxTpr_Paginationtoken = AV51PaginationToken;
 			// The filter is passed by reference because the repository writes back into it. The
@@ -248,9 +248,9 @@ namespace GeneXus.Security.Backend
 				}
 				AV56GXV3 = AV56GXV3+1;
 			}
-			// The threshold matches the limit of 10 set on the filter. When the last page holds
-			// exactly 10 users, Next stays enabled even though no further page exists.
-			if ( AV9CountUsers < 10 )
+			// The threshold is the page size set as the filter's limit. When the last page holds
+			// exactly that many users, Next stays enabled even though no further page exists.
+			if ( AV9CountUsers < subGridww_fnc_Recordsperpage( ) )
 			{
 				bttGam_pagingww_btnnext_Enabled = 0;
 				AssignProp("", false, bttGam_pagingww_btnnext_Internalname, "Enabled", StringUtil.LTrimStr( bttGam_pagingww_btnnext_Enabled, 5, 0), true);
