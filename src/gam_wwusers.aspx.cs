@@ -149,11 +149,11 @@ namespace GeneXus.Security.Backend
 			// so the First and Previous buttons below follow the page actually returned.
 			AV10CurrentPage = (short)(AV35GAMUserFilter.gxTpr_Currentpage);
 			AssignAttri("", false, "AV10CurrentPage", StringUtil.LTrimStr( AV10CurrentPage, 4, 0));
-			AV56GXV3 = 1;
+			AV56UserIndex = 1;
 			// The collection is indexed from 1, up to and including Count.
-			while ( AV56GXV3 <= AV50GAMUsers.Count )
+			while ( AV56UserIndex <= AV50GAMUsers.Count )
 			{
-				AV34GAMUser = ((GeneXus.Programs.genexussecurity.SdtGAMUser)AV50GAMUsers.Item(AV56GXV3));
+				AV34GAMUser = ((GeneXus.Programs.genexussecurity.SdtGAMUser)AV50GAMUsers.Item(AV56UserIndex));
 				AV9CountUsers = (short)(AV9CountUsers+1);
 				AV32BtnRoles = "ROLES";
 				AssignAttri("", false, edtavBtnroles_Internalname, AV32BtnRoles);
@@ -246,7 +246,7 @@ namespace GeneXus.Security.Backend
 				{
 					DoAjaxLoad(25, GridwwRow);
 				}
-				AV56GXV3 = AV56GXV3+1;
+				AV56UserIndex = AV56UserIndex+1;
 			}
 			// The threshold is the page size set as the filter's limit. When the last page holds
 			// exactly that many users, Next stays enabled even though no further page exists.

@@ -170,7 +170,7 @@ namespace GeneXus.Security.Backend
 		private GXWebRow GridwwRow;
 		private bool returnInSub, bGXsfl_25_Refreshing, bDynCreated_Wcmessages;
 		private short nGotPars, nGXWrapped, nDonePA, AV9CountUsers, AV10CurrentPage, wbStart, subGridww_Islastpage, GRIDWW_nEOF;
-		private int AV56GXV3, subGridww_Recordcount, idxLst, edtavBtnroles_Visible, edtavBtnpermissions_Visible, edtavBtnupd_Visible, edtavName_Visible, edtavEmail_Visible, bttGam_pagingww_btnfirst_Enabled, bttGam_pagingww_btnprevious_Enabled, bttGam_pagingww_btnnext_Enabled;
+		private int AV56UserIndex, subGridww_Recordcount, idxLst, edtavBtnroles_Visible, edtavBtnpermissions_Visible, edtavBtnupd_Visible, edtavName_Visible, edtavEmail_Visible, bttGam_pagingww_btnfirst_Enabled, bttGam_pagingww_btnprevious_Enabled, bttGam_pagingww_btnnext_Enabled;
 		private long AV14FilRol, GRIDWW_nCurrentRecord, GRIDWW_nFirstRecordOnPage;
 		private DateTime AV45UserAuthenticatedDateFrom, AV46UserAuthenticatedDateTo, AV48UserRegisterDateFrom, AV49UserRegisterDateTo;
 		private string sEvt, sDynURL, AV18FilUserGender, AV13FilAutType, AV43ShowUsers, AV25Search, AV26SearchFilter, AV51PaginationToken, AV32BtnRoles, AV31BtnPermissions, AV8BtnUpd, AV6AuthenticationTypeName, AV47UserGUID, AV21Name, AV19FirstName, AV20LastName, AV11Email, AV44Status, edtavStatus_Class;
