@@ -14,7 +14,6 @@ namespace GeneXus.Security.Backend
 		public override void componentprepare( Object[] obj )
 		{
 			sPrefix = (string)obj[0];
-			sParm = (string)obj[1];
 		}
 
 		public override void componentdraw( )
@@ -27,6 +26,6 @@ namespace GeneXus.Security.Backend
 			context.WriteHtmlText( "</div>") ;
 		}
 
-		private string sPrefix, sParm;
+		private string sPrefix;
 	}
 }
